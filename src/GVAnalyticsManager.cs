@@ -38,6 +38,7 @@ public class GVAnalyticsManager : MonoBehaviour {
 	}
 
 	void LoadGame(){
+		Application.LoadLevel ("CharacterSelection");
 	}
 
 

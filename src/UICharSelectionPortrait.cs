@@ -1,0 +1,7 @@
+using UnityEngine;
+
+//enabled once the fighter is unlocked
+public class UICharSelectionPortrait : MonoBehaviour {
+
+	public GameObject PlayerPrefab;
+}

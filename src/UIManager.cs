@@ -696,6 +696,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 	/// </summary>
 	void ChangeNewGameIcons () {
 		NewGameButtons [NewGameIconIndex].SetActive (false);
+		NewGameIconIndex++;
 		if (NewGameIconIndex >= NewGameButtons.Length) {
 			NewGameIconIndex = 0;
 		}//if

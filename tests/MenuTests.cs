@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Heyzap;
 using UnityEngine;
 using Xunit;
@@ -151,6 +152,16 @@ public class MenuTests {
 		Assert.Equal (new[] { false, false, true, false }, ui.player_2_img.Select (i => i.activeSelf));
 		Assert.False (Object.FindObjectOfType<CharSelection> ().mainMenuPanel.activeSelf);
 		Assert.Contains ("LoadLevelAsync: Game", Engine.recorded);
+	}
+
+	[Fact]
+	public void NewGameButtons_RotateEveryFiveSecondsAndWrap () {
+		GameObject[] buttons = (GameObject[])typeof (UIManager).GetField ("NewGameButtons", BindingFlags.Instance | BindingFlags.NonPublic).GetValue (ui);
+		Engine.StartScene ();
+		foreach (int shown in new[] { 1, 2, 3, 0 }) {
+			Engine.Wait (5f);
+			Assert.Equal (buttons.Select ((b, i) => i == shown), buttons.Select (b => b.activeSelf));
+		}
 	}
 
 	[Fact]

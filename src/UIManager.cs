@@ -732,7 +732,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 	public void Game_4_Link () {
 		Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.gamefour");
 		//_LogEvent
-		GVAnalyticsManager.Instance.LogEvent("ButtonHit_WorldTagRingBattleGame");
+		GVAnalyticsManager.Instance.LogEvent("ButtonHit_GameFour");
 	}
 
 

@@ -193,9 +193,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 
 	// Runs after selection, so the star count shown on screen and the cached cash start out equal
 	// before saved purchases are applied.
-	int totalrewardScore = Constant.GetTotalStars ();
-
-        totalRewardTxt.text = totalrewardScore.ToString ();
+        totalRewardTxt.text = Constant.GetTotalStars ().ToString ();
         getTotalCash = Constant.GetTotalStars ();
 		PurchasedPlayerActive ();
 
@@ -264,8 +262,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 
 		Application.LoadLevelAsync ("Game");
 
-		CharSelection char_ = FindObjectOfType<CharSelection>();
-		char_.MainMenuPanel_Off ();
+		FindObjectOfType<CharSelection>().MainMenuPanel_Off ();
 		
 		enable_Env_In_Menu.SetActive (false);
 	}//waitForAnim

@@ -699,12 +699,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 		}//if
 		
 		NewGameButtons [NewGameIconIndex].SetActive (true);
-		if (NewGameIconIndex == 0) {
-			Invoke ("ChangeNewGameIcons",5f);
-		}
-		else {
-			Invoke ("ChangeNewGameIcons",5f);
-		}
+		Invoke ("ChangeNewGameIcons",5f);
 	}
 
 

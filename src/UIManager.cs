@@ -12,7 +12,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 		public GameObject[] buyplayerBtns;
 		[SerializeField]public int[] totalPrizesOfPlyrs;
         public GameObject noCashPanel;
-        int getTotalCash;
+        int totalCash;
         
 	private CharSelection charSel;
 		public GameObject[] enablePlayer_1_anim;
@@ -194,7 +194,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 	// Runs after selection, so the star count shown on screen and the cached cash start out equal
 	// before saved purchases are applied.
         totalRewardTxt.text = Constant.GetTotalStars ().ToString ();
-        getTotalCash = Constant.GetTotalStars ();
+        totalCash = Constant.GetTotalStars ();
 		PurchasedPlayerActive ();
 
 	}//start
@@ -337,16 +337,16 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 		if (soundController != null) {
 			soundController.ButtonClickPlay();
 		}
-	// getTotalCash is refreshed from Constant.GetTotalStars every frame in Update, so this check
+	// totalCash is refreshed from Constant.GetTotalStars every frame in Update, so this check
 	// uses the current star total.
-	if (getTotalCash >= totalPrizesOfPlyrs [indexClickd]) {
+	if (totalCash >= totalPrizesOfPlyrs [indexClickd]) {
 		totalPlayerToBuy[indexClickd].GetComponent<UICharSelectionPortrait> ().enabled = true;//unlock the player
 		buyplayerBtns [indexClickd].SetActive (false);//disablebuy
-		getTotalCash = getTotalCash - totalPrizesOfPlyrs [indexClickd];
+		totalCash = totalCash - totalPrizesOfPlyrs [indexClickd];
 		// The new balance is written straight to the "TotalStars" pref and shown on screen here.
 		// The purchase flag follows below.
-		PlayerPrefs.SetInt("TotalStars", getTotalCash);
-		totalRewardTxt.text = getTotalCash.ToString();//update total
+		PlayerPrefs.SetInt("TotalStars", totalCash);
+		totalRewardTxt.text = totalCash.ToString();//update total
 
 
 			// Each bought fighter is remembered under "PlayerPurchasedNo_<index>" with the index
@@ -683,7 +683,7 @@ public class UIManager : MonoBehaviour {//You need this persistent manager for c
 
 
 	void Update () {
-		getTotalCash = Constant.GetTotalStars ();
+		totalCash = Constant.GetTotalStars ();
 	}
 
 	/// <summary>
